@@ -1,0 +1,25 @@
+using Microsoft.Extensions.Configuration;
+using Volo.Abp;
+using Volo.Abp.MultiTenancy;
+
+namespace Melteria.Shared.Extensions
+{
+    public static class TanantAuthorizationUrlExtension
+    {
+        public static string GetTanantAuthorizationUrl(this IConfiguration configuration, ICurrentTenant currentTenant)
+        {
+            if(currentTenant.IsAvailable && string.IsNullOrWhiteSpace(currentTenant.Name)) {
+                throw new UserFriendlyException("CurrentTenant.Name is null");
+            }
+            var currentTenantName = currentTenant.Name;
+            var authority = configuration["AuthServer:Authority"];
+            var authorizationsUrl = authority;
+            if (!string.IsNullOrEmpty(currentTenant.Name))
+            {
+                var tenantUrls = authority.Split("//");
+                authorizationsUrl = $"{tenantUrls[0]}//{currentTenantName}.{tenantUrls[1]}";
+            }
+            return authorizationsUrl;
+        }
+    }
+}
