@@ -34,7 +34,7 @@ public static class MelteriaClaimsIdentityExtensions
             return default;
         }
 
-        return Guid.TryParse(claim.Value, out var result) ? result : default;
+        return Guid.TryParse(claim.Value, out var result) ? result : null;
     }
 
     public static string GetBranchIdFromToken(this StringValues token)
