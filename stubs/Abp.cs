@@ -1,5 +1,4 @@
-// Stand-in for the ABP packages not served here (Security, MultiTenancy, Localization, Validation,
-// VirtualFileSystem, Ddd.Domain.Shared): only what this library calls.
+// Stand-in for the ABP packages not served here: only what this library calls.
 using System.Reflection;
 using System.Security.Claims;
 using Microsoft.Extensions.FileProviders;
@@ -7,16 +6,9 @@ using Volo.Abp.Modularity;
 
 namespace Volo.Abp.Security.Claims
 {
-    public static class AbpClaimTypes
-    {
-        public const string UserId = ClaimTypes.NameIdentifier, UserName = ClaimTypes.Name;
-    }
+    public static class AbpClaimTypes { public const string UserId = ClaimTypes.NameIdentifier, UserName = ClaimTypes.Name; }
 
-    public interface ICurrentPrincipalAccessor
-    {
-        ClaimsPrincipal Principal { get; }
-        IDisposable Change(ClaimsPrincipal principal);
-    }
+    public interface ICurrentPrincipalAccessor { ClaimsPrincipal Principal { get; } IDisposable Change(ClaimsPrincipal principal); }
 
     public class CurrentPrincipalAccessor : ICurrentPrincipalAccessor
     {
@@ -34,11 +26,7 @@ namespace Volo.Abp.Security.Claims
 
 namespace Volo.Abp.MultiTenancy
 {
-    public interface ICurrentTenant
-    {
-        bool IsAvailable { get; }
-        string Name { get; }
-    }
+    public interface ICurrentTenant { bool IsAvailable { get; } string Name { get; } }
 
     public class CurrentTenant : ICurrentTenant
     {
@@ -50,10 +38,7 @@ namespace Volo.Abp.MultiTenancy
 
 namespace Volo.Abp.Localization
 {
-    public class LocalizationResourceNameAttribute(string name) : Attribute
-    {
-        public string Name => name;
-    }
+    public class LocalizationResourceNameAttribute(string name) : Attribute { public string Name => name; }
 
     public class LocalizationResource(Type resourceType, string defaultCultureName)
     {
