@@ -11,13 +11,12 @@ namespace Melteria.Shared.Extensions
             if(currentTenant.IsAvailable && string.IsNullOrWhiteSpace(currentTenant.Name)) {
                 throw new UserFriendlyException("CurrentTenant.Name is null");
             }
-            var currentTenantName = currentTenant.Name;
             var authority = configuration["AuthServer:Authority"];
             var authorizationsUrl = authority;
             if (!string.IsNullOrEmpty(currentTenant.Name))
             {
                 var tenantUrls = authority.Split("//");
-                authorizationsUrl = $"{tenantUrls[0]}//{currentTenantName}.{tenantUrls[1]}";
+                authorizationsUrl = $"{tenantUrls[0]}//{currentTenant.Name}.{tenantUrls[1]}";
             }
             return authorizationsUrl;
         }
