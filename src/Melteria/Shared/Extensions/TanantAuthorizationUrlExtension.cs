@@ -15,8 +15,8 @@ namespace Melteria.Shared.Extensions
             var authorizationsUrl = authority;
             if (!string.IsNullOrEmpty(currentTenant.Name))
             {
-                var tenantUrls = authority.Split("//");
-                authorizationsUrl = $"{tenantUrls[0]}//{currentTenant.Name}.{tenantUrls[1]}";
+                var authorityParts = authority.Split("//");
+                authorizationsUrl = $"{authorityParts[0]}//{currentTenant.Name}.{authorityParts[1]}";
             }
             return authorizationsUrl;
         }
