@@ -48,7 +48,7 @@ public static class MelteriaClaimsIdentityExtensions
             .ReadJwtToken(token.ToString().Replace("Bearer", "").Trim())
             .Claims
             .FirstOrDefault(x => x.Type == "BranchId");
-        return (claim?.Value);
+        return claim?.Value;
     }
 
 }
